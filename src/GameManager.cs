@@ -1,0 +1,79 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The order matches the Car1 to Car5 prefab fields used in CarAssign.
+/// </summary>
+public enum SelectCarEnum
+{
+    Car1,
+    Car2,
+    Car3,
+    Car4,
+    Car5
+}
+public class GameManager : MonoBehaviour
+{
+    public float Timer;
+    public Text TextTimer;
+    public GameObject Car1;
+    public GameObject Car2;
+    public GameObject Car3;
+    public GameObject Car4;
+    public GameObject Car5;
+    public GameObject PositionToInst;
+    public static GameManager instance;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The instance is assigned in Start, not Awake, so scripts reading it earlier see null.
+        instance = this;
+        CarAssign();
+        Timer = 0;
+    }
+    void Awake()
+    {
+       
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Scaled delta time, so the timer stops whenever timeScale is 0.
+        Timer += Time.deltaTime;
+        // For example, Timer 125.7 gives minutes 2 and seconds 5.7, shown as "02:06" because "00"
+        // rounds rather than truncates.
+        float minutes = Mathf.Floor(Timer / 60);
+        float seconds = Timer % 60;
+        TextTimer.text = minutes.ToString("00") + ":" + seconds.ToString("00");
+    }
+
+    public void CarAssign()
+    {
+        // This needs CarSelect.instance and RCC_Camera.obj to exist already. Any other enum value
+        // spawns no car.
+        switch(CarSelect.instance.selectcarEnumRef)
+        {
+            case SelectCarEnum.Car1:
+            GameObject car = Instantiate(Car1, PositionToInst.transform.position, PositionToInst.transform.rotation);
+            RCC_Camera.obj.SetPlayerCar(car);
+            break;
+            case SelectCarEnum.Car2:
+            GameObject car2 = Instantiate(Car2, PositionToInst.transform.position, PositionToInst.transform.rotation);
+            RCC_Camera.obj.SetPlayerCar(car2);
+            break;
+            case SelectCarEnum.Car3:
+            GameObject car3 = Instantiate(Car3, PositionToInst.transform.position, PositionToInst.transform.rotation);
+            RCC_Camera.obj.SetPlayerCar(car3);
+            break;
+            case SelectCarEnum.Car4:
+            GameObject car4 = Instantiate(Car4, PositionToInst.transform.position, PositionToInst.transform.rotation);
+            RCC_Camera.obj.SetPlayerCar(car4);
+            break;
+            case SelectCarEnum.Car5:
+            GameObject car5 = Instantiate(Car5, PositionToInst.transform.position, PositionToInst.transform.rotation);
+            RCC_Camera.obj.SetPlayerCar(car5);
+            break;        
+        }
+    }
+}
