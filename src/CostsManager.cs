@@ -42,9 +42,9 @@ public class CostsManager : MonoBehaviour {
     //Deducting amoutt from the current value
 	public static void DeductCash(int AmountToDeduce){
 		int Cash = GetAvaliableCash ();
-		// Cash changes only when the balance is strictly greater than the amount. An equal or
+		// Cash changes only when the balance is at least the amount, so equal cash leaves 0. A
 		// larger amount leaves it as it is, and no update event is raised.
-		if (Cash > AmountToDeduce) {
+		if (Cash >= AmountToDeduce) {
 			Cash -= AmountToDeduce;		
 		}
 		PlayerPrefs.SetInt("SlidingCarsAvaliableCash",Cash);

@@ -153,7 +153,7 @@ public class Menu : MonoBehaviour
     {
         SlidingAudio.instance.ButtonClicksBg(SlidingAudio.instance.ButtonClick);
         AdsManager.Instance.ShowRewardedVideo(RewardType.Coins);
-        BigCodeLibHandler.Instance.ShowToast("500 Coins Added Successfully");
+        CaltaVoLibHandler.Instance.ShowToast("500 Coins Added Successfully");
     }
     #endregion UpGradeFreeCash
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Purchasing;
 /// <summary>
 /// Shop panel that staggers its items in and shows saved prices for product slots 0 to 3, or "BUY"
 /// when none is stored yet.
