@@ -220,6 +220,7 @@ public class Menu : MonoBehaviour
     {
         SlidingAudio.instance.ButtonClicksBg(SlidingAudio.instance.ButtonClick);
         SettingsBg.SetActive(true);
+        AudioStatus();
         float timefordelay = 0;
         for (int i = 0; i < SettingsButtons.Length; i++)
         {

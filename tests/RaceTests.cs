@@ -1,0 +1,61 @@
+using UnityEngine;
+using Xunit;
+
+public class RaceTests : Clean
+{
+    [Fact]
+    public void StartingARaceSpawnsTheChosenCarOnTheTrackPathPicks()
+    {
+        PlayerPrefs.SetInt("Path", 2);
+        Program.Boot("Menu");
+        Do("click Menu.CarSelectFromEnum 2", "wait 1");
+        Assert.Equal("_Scene03", Scene);
+        Assert.True(Shown("Car2(Clone)"));
+        Assert.Equal("Car2(Clone)", RCC_Camera.obj.playerCar.name);
+        Assert.Equal("00:01", Text("Timer"));
+        Assert.True(Find("WaterSlide").GetComponent<Renderer>().material.mainTextureOffset.x < -1);
+    }
+
+    [Fact]
+    public void FallingOffShowsTheFailPopupThenRetryAndHome()
+    {
+        Program.Boot("Menu");
+        Do("click Menu.CarSelectFromEnum 1", "wait 0.1");
+        var said = Do("trigger FailZone AI2", "trigger FailZone Player");
+        Assert.False(Shown("AI2"));
+        Assert.True(Shown("FailPopUp"));
+        Assert.True(Music.mute);
+        Assert.Contains("LevelFail ad asked", said);
+        Do("click FailPopUp.OnRetryClick");
+        Assert.Equal("_Scene01", Scene);
+        Assert.True(Shown("AI2"));
+        Assert.False(Shown("FailPopUp") || Music.mute);
+        Do("wait 0.1", "trigger FailZone Player", "click FailPopUp.OnHomeClick");
+        Assert.Equal("Menu", Scene);
+    }
+
+    [Fact]
+    public void PauseStopsTimeAndResumeRestartsIt()
+    {
+        Program.Boot("Menu");
+        Do("click Menu.CarSelectFromEnum 1", "wait 1", "set PauseScreen on", "wait 2");
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal("00:01", Text("Timer"));
+        Assert.True(Music.mute);
+        Do("click PauseScreen.OnResumeClick", "wait 2");
+        Assert.Equal("00:03", Text("Timer"));
+        Assert.False(Music.mute);
+    }
+
+    [Fact]
+    public void SpaceSwingsTheWiperAndAPausesIt()
+    {
+        Program.Boot("Test");
+        Do("key Space", "wait 0.5");
+        Assert.InRange(Find("Wiper").transform.eulerAngles.z, -100, -50);
+        Do("key A");
+        var paused = Find("Wiper").transform.eulerAngles.z;
+        Do("wait 0.5");
+        Assert.Equal(paused, Find("Wiper").transform.eulerAngles.z);
+    }
+}
