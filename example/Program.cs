@@ -242,13 +242,15 @@ public static class Program
             ai.AddComponent<RCC_AICarController>();
         }
 
-        var page = Make("LevelCompletePage", active: false);
+        var page = Add<LevelCompletePage>("LevelCompletePage", active: false);
         page.transform.localScale = new Vector3(0, 0, 1);
+        page.RewardText = Add<Text>("RewardText", page.gameObject);
+        page.NextButton = Clickable("NextButton", page.gameObject);
         var finish = Add<CompleteTrigger>("FinishLine");
-        finish.LevelCompletePage = page;
-        finish.PositionSlot = Many(5, i => Add<Text>("Row" + i + "Place", page).gameObject);
-        finish.NameSlot = Many(5, i => Add<Text>("Row" + i + "Name", page).gameObject);
-        finish.BestTimeSlot = Many(5, i => Add<Text>("Row" + i + "Time", page).gameObject);
+        finish.LevelCompletePage = page.gameObject;
+        finish.PositionSlot = Many(5, i => Add<Text>("Row" + i + "Place", page.gameObject).gameObject);
+        finish.NameSlot = Many(5, i => Add<Text>("Row" + i + "Name", page.gameObject).gameObject);
+        finish.BestTimeSlot = Many(5, i => Add<Text>("Row" + i + "Time", page.gameObject).gameObject);
 
         var fail = Add<FailPopUp>("FailPopUp", active: false);
         fail.anims = new[] { Clickable("RetryButton", fail.gameObject), Clickable("HomeButton", fail.gameObject) };

@@ -30,6 +30,7 @@ public class GameManager : MonoBehaviour
         instance = this;
         CarAssign();
         Timer = 0;
+        SlidingAudio.instance.BgMusicPlay(SlidingAudio.instance.BgGamePlay);
     }
     void Awake()
     {

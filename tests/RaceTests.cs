@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class RaceTests : Clean
@@ -57,5 +58,41 @@ public class RaceTests : Clean
         var paused = Find("Wiper").transform.eulerAngles.z;
         Do("wait 0.5");
         Assert.Equal(paused, Find("Wiper").transform.eulerAngles.z);
+    }
+
+    [Fact]
+    public void FinishingThirdPays300OnceAndShowsNoNextButton()
+    {
+        Program.Boot("Menu");
+        Do("click Menu.CarSelectFromEnum 1", "wait 0.1");
+        Assert.Equal("BgGamePlay", Music.clip.name);
+        Do("trigger FinishLine AI1", "trigger FinishLine AI2", "trigger FinishLine Player", "wait 1");
+        Assert.DoesNotContain(Text("Row1Name"), new[] { "", "You" });
+        Assert.DoesNotContain(Text("Row2Name"), new[] { "", "You" });
+        Assert.Equal("You", Text("Row3Name"));
+        Assert.Equal(new Color(255, 210, 0), Find("Row3Name").GetComponent<Text>().color);
+        Assert.False(Find("AI1").GetComponent<RCC_AICarController>().enabled);
+        Assert.Equal(300, Cash);
+        Assert.Equal("300", Text("RewardText"));
+        Assert.Equal(1, Find("LevelCompletePage").transform.localScale.x);
+        Assert.False(Shown("NextButton"));
+        Do("click LevelCompletePage.OnHomeClick");
+        Assert.Equal("Menu", Scene);
+    }
+
+    [Fact]
+    public void WinningPays1000AndNextLeadsToTheNextTrackAfterTheFifthTheFirst()
+    {
+        PlayerPrefs.SetInt("Path", 4);
+        Program.Boot("Menu");
+        Do("click Menu.CarSelectFromEnum 3", "wait 0.1", "trigger FinishLine Player");
+        Assert.Equal(1000, Cash);
+        Assert.True(Shown("NextButton"));
+        Do("click LevelCompletePage.OnNextClick", "wait 0.1");
+        Assert.Equal("_Scene01", Scene);
+        Assert.True(Shown("Car3(Clone)"));
+        Do("trigger FinishLine Player", "click LevelCompletePage.OnNextClick");
+        Assert.Equal(1, PlayerPrefs.GetInt("Path"));
+        Assert.Equal("_Scene02", Scene);
     }
 }
