@@ -22,21 +22,13 @@ namespace UnityEngine
         public static void Press(KeyCode key) => keys.Add(key);
 
         /// <summary>
-        /// Start once before a behaviour's first Update, Update for the running ones, due Invokes,
-        /// then a pending scene load.
+        /// Update for the running behaviours, due Invokes, a pending scene load, then Start for the
+        /// behaviours that have not started, so that they start before the next input, as in the engine.
         /// </summary>
         public static void Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
-            foreach (var b in Behaviours().Where(b => !b.started))
-            {
-                if (Running(b))
-                {
-                    b.started = true;
-                    b.Call("Start");
-                }
-            }
             foreach (var b in Behaviours().Where(b => b.started))
             {
                 if (Running(b))
@@ -56,6 +48,14 @@ namespace UnityEngine
             if (pending != null)
             {
                 Load(pending);
+            }
+            foreach (var b in Behaviours().Where(b => !b.started))
+            {
+                if (Running(b))
+                {
+                    b.started = true;
+                    b.Call("Start");
+                }
             }
         }
 
