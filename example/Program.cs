@@ -4,14 +4,18 @@
 // lines into the clicks, keys and collisions a player causes. There are no scene files and no art:
 // objects are plain named GameObjects.
 using System;
+using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static class Program
 {
     const float FrameLength = 1 / 60f;
+
+    // Each button's On Click, as the scene's inspector wires it.
+    static readonly Dictionary<GameObject, Action> OnClick = new Dictionary<GameObject, Action>();
 
     public static void Main(string[] args)
     {
@@ -29,6 +33,7 @@ public static class Program
     public static void Boot(string scene)
     {
         Engine.Reset();
+        OnClick.Clear();
         Engine.Scenes["Menu"] = BuildMenu;
         Engine.Scenes["Test"] = BuildTest;
         for (int i = 1; i <= 5; i++)
@@ -58,11 +63,8 @@ public static class Program
         {
             case null:
                 break;
-            case "click" when words.Length > 1:
-                Click(words[1], words.Skip(2).Select(int.Parse).Cast<object>().ToArray());
-                break;
-            case "set" when words.Length == 3 && Find(words[1]) != null:
-                Find(words[1]).SetActive(words[2] == "on");
+            case "click" when words.Length == 2 && Engine.Objects.FirstOrDefault(o => o.name == words[1] && OnClick.ContainsKey(o)) is GameObject button:
+                Press(button);
                 break;
             case "key" when words.Length == 2 && Enum.TryParse<KeyCode>(words[1], true, out var key):
                 Engine.Press(key);
@@ -93,38 +95,35 @@ public static class Program
     }
 
     /// <summary>
-    /// Calls a public method on the active object holding that component, as a UI button's On Click does.
+    /// As in the engine, a button runs its On Click only when it is shown and interactable; an
+    /// exception is logged and the game goes on.
     /// </summary>
-    static void Click(string target, object[] args)
+    static void Press(GameObject button)
     {
-        var parts = target.Split('.');
-        var type = typeof(Menu).Assembly.GetType(parts[0]);
-        var method = parts.Length == 2 ? type?.GetMethod(parts[1]) : null;
-        var holder = type == null ? null : Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null);
-        if (method == null || holder == null)
+        if (!button.activeInHierarchy || !button.GetComponent<Button>().interactable)
         {
-            Console.WriteLine("no active " + target);
+            Console.WriteLine(button.name + " can't be pressed now");
             return;
         }
         try
         {
-            method.Invoke(holder, args.Length == 0 ? null : args);
+            OnClick[button]();
         }
-        catch (TargetInvocationException e)
+        catch (Exception e)
         {
-            Console.WriteLine(e.InnerException);
+            Debug.LogError(e);
         }
     }
 
     public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
 
     /// <summary>
-    /// What a player would see: each object active in the hierarchy, then sound volume and time scale.
+    /// What a player would see: each object active in the hierarchy, then the scene, sound volume and time scale.
     /// </summary>
     public static string State()
     {
         var lines = Engine.Objects.Where(o => o.activeInHierarchy).Select(Describe).ToList();
-        lines.Add("volume " + AudioListener.volume + ", time scale " + Time.timeScale);
+        lines.Add("scene " + SceneManager.GetActiveScene().name + ", volume " + AudioListener.volume + ", time scale " + Time.timeScale);
         return string.Join(Environment.NewLine, lines);
     }
 
@@ -152,47 +151,58 @@ public static class Program
 
     static T Add<T>(string name, GameObject parent = null, bool active = true) where T : Component, new() => Make(name, parent, active).AddComponent<T>();
 
-    static GameObject Clickable(string name, GameObject parent = null, bool active = true) => Add<Button>(name, parent, active).gameObject;
+    static GameObject Clickable(string name, Action onClick, GameObject parent = null, bool active = true)
+    {
+        var button = Add<Button>(name, parent, active).gameObject;
+        OnClick[button] = onClick;
+        return button;
+    }
 
     static T[] Many<T>(int count, Func<int, T> make) => Enumerable.Range(1, count).Select(make).ToArray();
 
     static void BuildMenu()
     {
         var menu = Add<Menu>("Menu");
-        menu.anims = new[] { Make("Title"), Clickable("PlayButton"), Clickable("SettingsButton"), Clickable("MoreGamesButton") };
-        menu.ArrowButtons = new[] { Clickable("LeftArrow"), Clickable("RightArrow") };
+        menu.anims = new[] { Make("Title"), Clickable("PlayButton", menu.OnMenuPlayClick), Clickable("SettingsButton", menu.OnSettingsClick), Clickable("MoreGamesButton", menu.OnMoreGamesClick) };
+        Clickable("ShopButton", menu.OnShopClick);
+        Clickable("StoreButton", menu.OnStoreClick);
+        Clickable("TempPlayButton", menu.OnTempPlayButton);
+        menu.ArrowButtons = new[] { Clickable("LeftArrow", menu.LeftArrowPress), Clickable("RightArrow", menu.RightArrowPress) };
         menu.Cars = Many(5, i => Make("Car" + i, active: i == 1, tag: "Car" + i));
-        menu.CarsStartButtons = Many(5, i => Clickable("Car" + i + "Start", menu.Cars[i - 1], false));
+        menu.CarsStartButtons = Many(5, i => Clickable("Car" + i + "Start", () => menu.CarSelectFromEnum(i), menu.Cars[i - 1], false));
         menu.CarDetails = Many(5, i => Make("Car" + i + "Details", active: false));
-        menu.CarsAmountsButton = Many(5, i => Clickable("Car" + i + "Buy", menu.CarDetails[i - 1]));
-        menu.CarsWatchVideoButtons = Many(5, i => Clickable("Car" + i + "WatchVideo", menu.CarDetails[i - 1]));
+        menu.CarsAmountsButton = Many(5, i => Clickable("Car" + i + "Buy", menu.CarPickAmountClick, menu.CarDetails[i - 1]));
+        menu.CarsWatchVideoButtons = Many(5, i => Clickable("Car" + i + "WatchVideo", menu.UnlockVideoDecrement, menu.CarDetails[i - 1]));
         menu.UnLockCarsAmountText = Many(5, i => Add<Text>("Car" + i + "Price", menu.CarDetails[i - 1]));
         menu.WatchVideosText = Many(5, i => Add<Text>("Car" + i + "Videos", menu.CarDetails[i - 1]));
-        menu.ShareButton = Clickable("ShareButton", menu.CarDetails[1]);
+        menu.ShareButton = Clickable("ShareButton", menu.FshareToUnlockVehicle, menu.CarDetails[1]);
         menu.UpGradeDetails = new[] { Make("GarageTitle"), Make("GaragePanel") };
         foreach (var o in menu.UpGradeDetails)
         {
             o.transform.localScale = new Vector3(0, 0, 1);
         }
         menu.TotalCashText = Add<Text>("TotalCashText");
-        menu.SignIn = Add<Text>("SignInText");
+        menu.SignIn = Add<Text>("SignInText", Clickable("SignInButton", menu.SignInOut));
         menu.SettingsBg = Make("SettingsBg", active: false);
-        menu.Volumeon = Clickable("VolumeOn", menu.SettingsBg);
-        menu.VolumeOff = Clickable("VolumeOff", menu.SettingsBg, false);
-        menu.SettingsButtons = new[] { Clickable("LeaderBoardButton", menu.SettingsBg), Clickable("AchievementsButton", menu.SettingsBg) };
+        menu.Volumeon = Clickable("VolumeOn", menu.VolumeControl, menu.SettingsBg);
+        menu.VolumeOff = Clickable("VolumeOff", menu.VolumeControl, menu.SettingsBg, false);
+        menu.SettingsButtons = new[] { Clickable("LeaderBoardButton", menu.LeaderBoardClick, menu.SettingsBg), Clickable("AchievementsButton", menu.AcheivementsClick, menu.SettingsBg) };
+        Clickable("SettingsBack", menu.SettingsBack, menu.SettingsBg);
 
         var shop = Add<Shop>("ShopBg", active: false);
-        shop.anims = menu.ShopButtons = Many(4, i => Clickable("CoinPack" + i, shop.gameObject));
+        shop.anims = menu.ShopButtons = Many(4, i => Clickable("CoinPack" + i, () => shop.ShopBuy(i - 1), shop.gameObject));
+        Clickable("ShopBack", menu.ShopBackClick, shop.gameObject);
         shop.AmountText = Many(4, i => Add<Text>("CoinPack" + i + "Price", shop.gameObject));
         menu.ShopBg = shop.gameObject;
 
         var store = Add<Store>("StoreBg", active: false);
-        store.anims = menu.StoreButtons = new[] { Clickable("UnlockAllBuy", store.gameObject), Clickable("NoAdsBuy", store.gameObject) };
+        store.anims = menu.StoreButtons = new[] { Clickable("UnlockAllBuy", store.UnlockAllBuy, store.gameObject), Clickable("NoAdsBuy", store.PurchaseNoAds, store.gameObject) };
+        Clickable("StoreBack", menu.OnStoreBackClick, store.gameObject);
         store.AmountText = new[] { Add<Text>("UnlockAllPrice", store.gameObject), Add<Text>("NoAdsPrice", store.gameObject) };
         menu.StoreBg = store.gameObject;
 
         var bonus = Add<DailyBonus>("DailyBonusObj", active: false);
-        bonus.anims = bonus.DaysClaimButtons = Many(7, i => Clickable("Day" + i, bonus.gameObject));
+        bonus.anims = bonus.DaysClaimButtons = Many(7, i => Clickable("Day" + i, () => bonus.ClaimButtonClick(i - 1), bonus.gameObject));
         foreach (var day in bonus.DaysClaimButtons)
         {
             day.GetComponent<Button>().interactable = false;
@@ -201,24 +211,26 @@ public static class Program
         menu.DailyBonusObj = bonus.gameObject;
 
         var freeCash = Add<UpgradeFreeCash>("FreeCashBg", active: false);
-        freeCash.FacebookOK = Clickable("FacebookOK", freeCash.gameObject);
-        freeCash.TwitterOK = Clickable("TwitterOK", freeCash.gameObject);
-        freeCash.YouTubeOK = Clickable("YouTubeOK", freeCash.gameObject);
+        freeCash.FacebookOK = Clickable("FacebookOK", freeCash.OnFaceBookClick, freeCash.gameObject);
+        freeCash.TwitterOK = Clickable("TwitterOK", freeCash.OnTwitterClick, freeCash.gameObject);
+        freeCash.YouTubeOK = Clickable("YouTubeOK", freeCash.OnYoutubeClick, freeCash.gameObject);
+        Clickable("FreeCashVideo", menu.OnFreeCashClick, freeCash.gameObject);
+        Clickable("FreeCashBack", freeCash.OnBackButtonClick, freeCash.gameObject);
         freeCash.anims = new[] { freeCash.FacebookOK, freeCash.TwitterOK, freeCash.YouTubeOK };
         freeCash.TotalCash = menu.TotalCashText;
         menu.FreeCashBg = freeCash.gameObject;
 
         var offer = Add<Offer>("OfferObj", active: false);
-        offer.anims = new[] { Clickable("OfferBuy", offer.gameObject), Clickable("OfferClose", offer.gameObject) };
+        offer.anims = new[] { Clickable("OfferBuy", offer.OnOfferButtonClick, offer.gameObject), Clickable("OfferClose", offer.OnCloseClick, offer.gameObject) };
         offer.BeforeAmount = Add<Text>("OfferBeforeAmount", offer.gameObject);
         offer.OfferAmount = Add<Text>("OfferAmount", offer.gameObject);
         menu.OfferObj = offer.gameObject;
 
         menu.LoadingBg = Make("LoadingBg");
         menu.UpGradeImg = Make("UpGradeImg", active: false);
-        menu.UpgradeBack = Clickable("UpgradeBack", active: false);
-        menu.UnlockAllCarsButton = Clickable("UnlockAllCarsButton", active: false);
-        menu.UpGradeFreeCash = Clickable("UpGradeFreeCash");
+        menu.UpgradeBack = Clickable("UpgradeBack", menu.OnUpgradeBackClick, active: false);
+        menu.UnlockAllCarsButton = Clickable("UnlockAllCarsButton", menu.UnlockAllButtonBuy, active: false);
+        menu.UpGradeFreeCash = Clickable("UpGradeFreeCash", menu.OnUpgradeFreeCashClick);
     }
 
     /// <summary>
@@ -245,7 +257,8 @@ public static class Program
         var page = Add<LevelCompletePage>("LevelCompletePage", active: false);
         page.transform.localScale = new Vector3(0, 0, 1);
         page.RewardText = Add<Text>("RewardText", page.gameObject);
-        page.NextButton = Clickable("NextButton", page.gameObject);
+        page.NextButton = Clickable("NextButton", page.OnNextClick, page.gameObject);
+        Clickable("CompleteHomeButton", page.OnHomeClick, page.gameObject);
         var finish = Add<CompleteTrigger>("FinishLine");
         finish.LevelCompletePage = page.gameObject;
         finish.PositionSlot = Many(5, i => Add<Text>("Row" + i + "Place", page.gameObject).gameObject);
@@ -253,9 +266,14 @@ public static class Program
         finish.BestTimeSlot = Many(5, i => Add<Text>("Row" + i + "Time", page.gameObject).gameObject);
 
         var fail = Add<FailPopUp>("FailPopUp", active: false);
-        fail.anims = new[] { Clickable("RetryButton", fail.gameObject), Clickable("HomeButton", fail.gameObject) };
+        fail.anims = new[] { Clickable("RetryButton", fail.OnRetryClick, fail.gameObject), Clickable("HomeButton", fail.OnHomeClick, fail.gameObject) };
+        Clickable("FailUnlockAllButton", fail.UnlockAllBuy, fail.gameObject);
         Add<FailTrigger>("FailZone").FailCanvasObj = fail.gameObject;
-        Add<PauseScreen>("PauseScreen", active: false);
+        var pause = Add<PauseScreen>("PauseScreen", active: false);
+        Clickable("PauseButton", () => pause.gameObject.SetActive(true));
+        Clickable("ResumeButton", pause.OnResumeClick, pause.gameObject);
+        Clickable("PauseRetryButton", pause.OnRetryClick, pause.gameObject);
+        Clickable("PauseHomeButton", pause.OnHomeClick, pause.gameObject);
         var slide = Add<Renderer>("WaterSlide").gameObject;
         slide.AddComponent<WaterSlidePath>().Is_Start = true;
     }

@@ -2,6 +2,7 @@
 // its object from Time.deltaTime, with linear easing for every ease type.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -43,6 +44,11 @@ public class iTween : MonoBehaviour
 
     static void Launch(GameObject target, string kind, Hashtable args, Vector3? fixedTo = null)
     {
+        // The last call wins: a running tween of the same kind on the object stops.
+        foreach (var running in target.components.OfType<iTween>().Where(t => t.kind == kind).ToList())
+        {
+            Destroy(running);
+        }
         var tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.args = args;

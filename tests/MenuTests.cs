@@ -22,7 +22,9 @@ public class MenuTests : Clean
     public void ClaimingTheDailyBonusPaysAndTheNextDayOpensOnly24HoursLater()
     {
         Program.Boot("Menu");
-        Do("click DailyBonus.ClaimButtonClick 0");
+        Assert.Contains("Day2 can't be pressed now", Do("click Day2"));
+        Assert.Equal(0, Cash);
+        Do("click Day1");
         Assert.Equal("500", Text("TotalCashText"));
         Assert.False(Shown("DailyBonusObj"));
         PlayerPrefs.SetString("DailyBonusTime", DateTime.Now.AddHours(-23.9).ToString());
@@ -40,10 +42,10 @@ public class MenuTests : Clean
     {
         PlayerPrefs.SetInt("Audio", 0);
         Program.Boot("Menu");
-        Do("click Menu.OnSettingsClick");
+        Do("click SettingsButton");
         Assert.True(Shown("VolumeOff"));
         Assert.False(Shown("VolumeOn"));
-        Do("click Menu.VolumeControl");
+        Do("click VolumeOff");
         Assert.Equal(1, PlayerPrefs.GetInt("Audio"));
         Assert.Equal(1, AudioListener.volume);
     }
@@ -52,9 +54,9 @@ public class MenuTests : Clean
     public void SigningInAndOutChangesTheLabel()
     {
         Program.Boot("Menu");
-        Do("click Menu.SignInOut");
+        Do("click SignInButton");
         Assert.Equal("Sign Out", Text("SignInText"));
-        Do("click Menu.SignInOut");
+        Do("click SignInButton");
         Assert.Equal("Sign In", Text("SignInText"));
     }
 
@@ -62,7 +64,7 @@ public class MenuTests : Clean
     public void AFreeCoinsVideoPays500()
     {
         Program.Boot("Menu");
-        Do("click Menu.OnUpgradeFreeCashClick", "click Menu.OnFreeCashClick");
+        Do("click PlayButton", "wait 1", "click UpGradeFreeCash", "click FreeCashVideo");
         Assert.Equal(500, Cash);
         Assert.Equal("500", Text("TotalCashText"));
     }
@@ -72,12 +74,14 @@ public class MenuTests : Clean
     {
         Application.internetReachability = NetworkReachability.NotReachable;
         Program.Boot("Menu");
-        Do("click Menu.OnUpgradeFreeCashClick", "click UpgradeFreeCash.OnFaceBookClick");
+        Do("click PlayButton", "wait 1", "click UpGradeFreeCash", "click FacebookOK");
         Assert.Equal(0, Cash);
         Assert.True(Live("FacebookOK"));
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        Do("click UpgradeFreeCash.OnFaceBookClick", "click UpgradeFreeCash.OnYoutubeClick", "click UpgradeFreeCash.OnTwitterClick",
-            "click UpgradeFreeCash.OnBackButtonClick", "click Menu.OnUpgradeFreeCashClick");
+        Do("click FacebookOK");
+        Assert.Contains("FacebookOK can't be pressed now", Do("click FacebookOK"));
+        Assert.Equal(500, Cash);
+        Do("click YouTubeOK", "click TwitterOK", "click FreeCashBack", "click UpGradeFreeCash");
         Assert.Equal("1500", Text("TotalCashText"));
         Assert.False(Live("FacebookOK") || Live("YouTubeOK") || Live("TwitterOK"));
     }
@@ -88,19 +92,21 @@ public class MenuTests : Clean
     public void BrowsingTheGarageAfterPlay()
     {
         Program.Boot("Menu");
-        Do("click Menu.OnMenuPlayClick", "wait 1");
+        Do("click PlayButton", "wait 1");
+        Assert.All(new[] { "Title", "PlayButton", "SettingsButton", "MoreGamesButton" }, o => Assert.Equal(0, Find(o).transform.localScale.x));
         Assert.True(Shown("LeftArrow") && Shown("RightArrow"));
-        Assert.False(Live("LeftArrow"));
+        Assert.Contains("LeftArrow can't be pressed now", Do("click LeftArrow"));
+        Assert.True(Shown("Car1"));
         Assert.Equal(new[] { 1 }, StartButtonsShown());
-        Do("click Menu.RightArrowPress", "click Menu.RightArrowPress");
+        Do("click RightArrow", "click RightArrow");
         Assert.True(Shown("Car3") && Shown("Car3Details"));
         Assert.False(Shown("Car1"));
         Assert.Equal("5000", Text("Car3Price"));
         Assert.Equal("5", Text("Car3Videos"));
         Assert.Empty(StartButtonsShown());
-        Do("click Menu.RightArrowPress", "click Menu.RightArrowPress");
+        Do("click RightArrow", "click RightArrow");
         Assert.False(Live("RightArrow"));
-        Do("click Menu.LeftArrowPress", "click Menu.LeftArrowPress", "click Menu.LeftArrowPress", "click Menu.LeftArrowPress");
+        Do("click LeftArrow", "click LeftArrow", "click LeftArrow", "click LeftArrow");
         Assert.False(Live("LeftArrow"));
         Assert.Equal(new[] { 1 }, StartButtonsShown());
     }
@@ -110,11 +116,11 @@ public class MenuTests : Clean
     {
         CostsManager.AddCash(5000);
         Program.Boot("Menu");
-        Do("click Menu.OnMenuPlayClick", "wait 1", "click Menu.RightArrowPress", "click Menu.RightArrowPress", "click Menu.CarPickAmountClick");
+        Do("click PlayButton", "wait 1", "click RightArrow", "click RightArrow", "click Car3Buy");
         Assert.Equal("0", Text("TotalCashText"));
         Assert.True(CostsManager.IsVUnLocked("Car3"));
         Assert.Equal(new[] { 3 }, StartButtonsShown());
-        Do("click Menu.RightArrowPress", "click Menu.CarPickAmountClick");
+        Do("click RightArrow", "click Car4Buy");
         Assert.True(Shown("ShopBg"));
         Assert.False(CostsManager.IsVUnLocked("Car4"));
     }
@@ -123,11 +129,11 @@ public class MenuTests : Clean
     public void FiveVideosUnlockCar3()
     {
         Program.Boot("Menu");
-        Do("click Menu.OnMenuPlayClick", "wait 1", "click Menu.RightArrowPress", "click Menu.RightArrowPress");
-        Do(Enumerable.Repeat("click Menu.UnlockVideoDecrement", 4).ToArray());
+        Do("click PlayButton", "wait 1", "click RightArrow", "click RightArrow");
+        Do(Enumerable.Repeat("click Car3WatchVideo", 4).ToArray());
         Assert.Equal("1", Text("Car3Videos"));
         Assert.False(CostsManager.IsVUnLocked("Car3"));
-        Do("click Menu.UnlockVideoDecrement");
+        Do("click Car3WatchVideo");
         Assert.True(CostsManager.IsVUnLocked("Car3"));
         Assert.Equal(new[] { 3 }, StartButtonsShown());
         Assert.False(Shown("Car3WatchVideo"));
@@ -138,10 +144,10 @@ public class MenuTests : Clean
     {
         Application.internetReachability = NetworkReachability.NotReachable;
         Program.Boot("Menu");
-        Do("click Menu.OnMenuPlayClick", "wait 1", "click Menu.RightArrowPress", "click Menu.FshareToUnlockVehicle", "wait 1.1");
+        Do("click PlayButton", "wait 1", "click RightArrow", "click ShareButton", "wait 1.1");
         Assert.False(CostsManager.IsVUnLocked("Car2"));
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        Do("click Menu.FshareToUnlockVehicle", "wait 1.1");
+        Do("click ShareButton", "wait 1.1");
         Assert.True(CostsManager.IsVUnLocked("Car2"));
         Assert.Equal(new[] { 2 }, StartButtonsShown());
         Assert.False(Shown("ShareButton"));
@@ -151,19 +157,19 @@ public class MenuTests : Clean
     public void ShopStoreAndOfferBuysAreRefusedAsUnpaid()
     {
         Program.Boot("Menu");
-        var said = Do("click Menu.OnShopClick", "click Shop.ShopBuy 2", "click Menu.ShopBackClick",
-            "click Menu.OnStoreClick", "click Store.UnlockAllBuy", "click Store.PurchaseNoAds");
+        var said = Do("click ShopButton", "click CoinPack3", "click ShopBack",
+            "click StoreButton", "click UnlockAllBuy", "click NoAdsBuy");
         Assert.Equal("BUY", Text("CoinPack3Price"));
         Assert.Equal("BUY", Text("NoAdsPrice"));
         Assert.Contains("coins_pack_3 refused", said);
         Assert.Contains("unlock_all_cars refused", said);
         Assert.Contains("no_ads refused", said);
-        Do("click Menu.OnStoreBackClick", "click Menu.OnMenuPlayClick", "wait 1.5");
+        Do("click StoreBack", "click PlayButton", "wait 1.5");
         Assert.True(Shown("OfferObj"));
         Assert.Equal("BUY", Text("OfferAmount"));
-        Assert.Contains("weekend_offer refused", Do("click Offer.OnOfferButtonClick", "wait 1"));
+        Assert.Contains("weekend_offer refused", Do("click OfferBuy", "wait 1"));
         Assert.False(Shown("OfferObj"));
-        Do("click Menu.OnUpgradeBackClick", "click Menu.OnMenuPlayClick", "wait 2");
+        Do("click UpgradeBack", "click PlayButton", "wait 2");
         Assert.False(Shown("OfferObj"));
         Assert.Equal(0, Cash);
     }

@@ -4,12 +4,27 @@ using Xunit;
 
 public class RaceTests : Clean
 {
+    /// <summary>
+    /// From a booted menu: Play, then the arrow to the car and its start button.
+    /// </summary>
+    static void StartRace(int car)
+    {
+        Do("click PlayButton", "wait 1");
+        for (int i = 1; i < car; i++)
+        {
+            Do("click RightArrow");
+        }
+        Do("click Car" + car + "Start");
+    }
+
     [Fact]
     public void StartingARaceSpawnsTheChosenCarOnTheTrackPathPicks()
     {
         PlayerPrefs.SetInt("Path", 2);
+        CostsManager.UnLockVehicle("Car2");
         Program.Boot("Menu");
-        Do("click Menu.CarSelectFromEnum 2", "wait 1");
+        StartRace(2);
+        Do("wait 1");
         Assert.Equal("_Scene03", Scene);
         Assert.True(Shown("Car2(Clone)"));
         Assert.Equal("Car2(Clone)", RCC_Camera.obj.playerCar.name);
@@ -21,17 +36,18 @@ public class RaceTests : Clean
     public void FallingOffShowsTheFailPopupThenRetryAndHome()
     {
         Program.Boot("Menu");
-        Do("click Menu.CarSelectFromEnum 1", "wait 0.1");
+        StartRace(1);
+        Do("wait 0.1");
         var said = Do("trigger FailZone AI2", "trigger FailZone Player");
         Assert.False(Shown("AI2"));
         Assert.True(Shown("FailPopUp"));
         Assert.True(Music.mute);
         Assert.Contains("LevelFail ad asked", said);
-        Do("click FailPopUp.OnRetryClick");
+        Do("click RetryButton");
         Assert.Equal("_Scene01", Scene);
         Assert.True(Shown("AI2"));
         Assert.False(Shown("FailPopUp") || Music.mute);
-        Do("wait 0.1", "trigger FailZone Player", "click FailPopUp.OnHomeClick");
+        Do("wait 0.1", "trigger FailZone Player", "click HomeButton");
         Assert.Equal("Menu", Scene);
     }
 
@@ -39,11 +55,12 @@ public class RaceTests : Clean
     public void PauseStopsTimeAndResumeRestartsIt()
     {
         Program.Boot("Menu");
-        Do("click Menu.CarSelectFromEnum 1", "wait 1", "set PauseScreen on", "wait 2");
+        StartRace(1);
+        Do("wait 1", "click PauseButton", "wait 2");
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("00:01", Text("Timer"));
         Assert.True(Music.mute);
-        Do("click PauseScreen.OnResumeClick", "wait 2");
+        Do("click ResumeButton", "wait 2");
         Assert.Equal("00:03", Text("Timer"));
         Assert.False(Music.mute);
     }
@@ -64,7 +81,8 @@ public class RaceTests : Clean
     public void FinishingThirdPays300OnceAndShowsNoNextButton()
     {
         Program.Boot("Menu");
-        Do("click Menu.CarSelectFromEnum 1", "wait 0.1");
+        StartRace(1);
+        Do("wait 0.1");
         Assert.Equal("BgGamePlay", Music.clip.name);
         Do("trigger FinishLine AI1", "trigger FinishLine AI2", "trigger FinishLine Player", "wait 1");
         Assert.DoesNotContain(Text("Row1Name"), new[] { "", "You" });
@@ -76,7 +94,9 @@ public class RaceTests : Clean
         Assert.Equal("300", Text("RewardText"));
         Assert.Equal(1, Find("LevelCompletePage").transform.localScale.x);
         Assert.False(Shown("NextButton"));
-        Do("click LevelCompletePage.OnHomeClick");
+        Assert.Contains("NextButton can't be pressed now", Do("click NextButton"));
+        Assert.Equal("_Scene01", Scene);
+        Do("click CompleteHomeButton");
         Assert.Equal("Menu", Scene);
     }
 
@@ -84,14 +104,16 @@ public class RaceTests : Clean
     public void WinningPays1000AndNextLeadsToTheNextTrackAfterTheFifthTheFirst()
     {
         PlayerPrefs.SetInt("Path", 4);
+        CostsManager.UnLockVehicle("Car3");
         Program.Boot("Menu");
-        Do("click Menu.CarSelectFromEnum 3", "wait 0.1", "trigger FinishLine Player");
+        StartRace(3);
+        Do("wait 0.1", "trigger FinishLine Player");
         Assert.Equal(1000, Cash);
         Assert.True(Shown("NextButton"));
-        Do("click LevelCompletePage.OnNextClick", "wait 0.1");
+        Do("click NextButton", "wait 0.1");
         Assert.Equal("_Scene01", Scene);
         Assert.True(Shown("Car3(Clone)"));
-        Do("trigger FinishLine Player", "click LevelCompletePage.OnNextClick");
+        Do("trigger FinishLine Player", "click NextButton");
         Assert.Equal(1, PlayerPrefs.GetInt("Path"));
         Assert.Equal("_Scene02", Scene);
     }
