@@ -169,7 +169,6 @@ public static class Program
         Clickable("TempPlayButton", menu.OnTempPlayButton);
         menu.ArrowButtons = new[] { Clickable("LeftArrow", menu.LeftArrowPress), Clickable("RightArrow", menu.RightArrowPress) };
         menu.Cars = Many(5, i => Make("Car" + i, active: i == 1, tag: "Car" + i));
-        menu.CarsStartButtons = Many(5, i => Clickable("Car" + i + "Start", () => menu.CarSelectFromEnum(i), menu.Cars[i - 1], false));
         menu.CarDetails = Many(5, i => Make("Car" + i + "Details", active: false));
         menu.CarsAmountsButton = Many(5, i => Clickable("Car" + i + "Buy", menu.CarPickAmountClick, menu.CarDetails[i - 1]));
         menu.CarsWatchVideoButtons = Many(5, i => Clickable("Car" + i + "WatchVideo", menu.UnlockVideoDecrement, menu.CarDetails[i - 1]));
@@ -177,6 +176,7 @@ public static class Program
         menu.WatchVideosText = Many(5, i => Add<Text>("Car" + i + "Videos", menu.CarDetails[i - 1]));
         menu.ShareButton = Clickable("ShareButton", menu.FshareToUnlockVehicle, menu.CarDetails[1]);
         menu.UpGradeDetails = new[] { Make("GarageTitle"), Make("GaragePanel") };
+        menu.CarsStartButtons = Many(5, i => Clickable("Car" + i + "Start", () => menu.CarSelectFromEnum(i), menu.UpGradeDetails[1], false));
         foreach (var o in menu.UpGradeDetails)
         {
             o.transform.localScale = new Vector3(0, 0, 1);
@@ -190,15 +190,18 @@ public static class Program
         Clickable("SettingsBack", menu.SettingsBack, menu.SettingsBg);
 
         var shop = Add<Shop>("ShopBg", active: false);
-        shop.anims = menu.ShopButtons = Many(4, i => Clickable("CoinPack" + i, () => shop.ShopBuy(i - 1), shop.gameObject));
+        menu.ShopButtons = Many(4, i => Clickable("CoinPack" + i, () => shop.ShopBuy(i - 1), shop.gameObject));
         Clickable("ShopBack", menu.ShopBackClick, shop.gameObject);
         shop.AmountText = Many(4, i => Add<Text>("CoinPack" + i + "Price", shop.gameObject));
+        shop.anims = shop.AmountText.Select(t => t.gameObject).ToArray();
         menu.ShopBg = shop.gameObject;
 
         var store = Add<Store>("StoreBg", active: false);
-        store.anims = menu.StoreButtons = new[] { Clickable("UnlockAllBuy", store.UnlockAllBuy, store.gameObject), Clickable("NoAdsBuy", store.PurchaseNoAds, store.gameObject) };
+        menu.StoreButtons = new[] { Clickable("UnlockAllBuy", store.UnlockAllBuy, store.gameObject), Clickable("NoAdsBuy", store.PurchaseNoAds, store.gameObject) };
         Clickable("StoreBack", menu.OnStoreBackClick, store.gameObject);
         store.AmountText = new[] { Add<Text>("UnlockAllPrice", store.gameObject), Add<Text>("NoAdsPrice", store.gameObject) };
+        store.anims = store.AmountText.Select(t => t.gameObject).ToArray();
+        store.anims2 = new GameObject[0];
         menu.StoreBg = store.gameObject;
 
         var bonus = Add<DailyBonus>("DailyBonusObj", active: false);
