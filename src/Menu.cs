@@ -260,6 +260,7 @@ public class Menu : MonoBehaviour
         {
             ShareButton.SetActive(false);
         }
+        CarDetails[1].SetActive(false);
     }
     /// <summary>
     /// Unlocks the shown car once its remaining video count is 0 or less. Count 0 does nothing
@@ -633,6 +634,10 @@ public class Menu : MonoBehaviour
                 CarDetails[2].SetActive(false);
                 CarDetails[3].SetActive(false);
                 CarDetails[4].SetActive(false);
+                CarsStartButtons[1].SetActive(false);
+                CarsStartButtons[2].SetActive(false);
+                CarsStartButtons[3].SetActive(false);
+                CarsStartButtons[4].SetActive(false);
                 if (!CarsStartButtons[1].activeInHierarchy && !CarsStartButtons[2].activeInHierarchy && !CarsStartButtons[3].activeInHierarchy && !CarsStartButtons[4].activeInHierarchy)
                 {
                     CarsStartButtons[0].SetActive(true);

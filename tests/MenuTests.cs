@@ -151,6 +151,8 @@ public class MenuTests : Clean
         Assert.True(CostsManager.IsVUnLocked("Car2"));
         Assert.Equal(new[] { 2 }, StartButtonsShown());
         Assert.False(Shown("ShareButton"));
+        Do("click LeftArrow");
+        Assert.Equal(new[] { 1 }, StartButtonsShown());
     }
 
     [Fact]
