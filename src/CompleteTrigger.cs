@@ -16,11 +16,12 @@ public class CompleteTrigger : MonoBehaviour {
     public GameObject LevelCompletePage;
     public static int RewardCashAmount;
     public static bool CanShowNextRace;
-    Color C = new Color(255, 210, 0);
+    Color C = new Color(1f, 210f / 255f, 0f);
     
     void Start()
     {
         CanShowNextRace = false;
+        RewardCashAmount = 0;
         Names = new string[]{"John","Paul","Kenny Acheson","Kurt Adolff","Lewis","Fernado","Michael","Nicho","JimClark",
             "Eddie","LanceStroll","Jack","Ralf","Marcus","Carlos","Jean","Jarno","Valttery","Nika"};
         AiCount = 0;
@@ -37,8 +38,7 @@ public class CompleteTrigger : MonoBehaviour {
         if (col.gameObject.tag == "Player")
         {
             // The player's row is AiCount and the player's place is AiCount + 1. If five AI have
-            // already finished, no case matches, no row is filled and RewardCashAmount keeps its
-            // previous value.
+            // already finished, no case matches, no row is filled and RewardCashAmount stays 0.
             switch (AiCount)
             {
                 case (0):

@@ -88,7 +88,7 @@ public class RaceTests : Clean
         Assert.DoesNotContain(Text("Row1Name"), new[] { "", "You" });
         Assert.DoesNotContain(Text("Row2Name"), new[] { "", "You" });
         Assert.Equal("You", Text("Row3Name"));
-        Assert.Equal(new Color(255, 210, 0), Find("Row3Name").GetComponent<Text>().color);
+        Assert.Equal(new Color(1f, 210f / 255f, 0f), Find("Row3Name").GetComponent<Text>().color);
         Assert.False(Find("AI1").GetComponent<RCC_AICarController>().enabled);
         Assert.Equal(300, Cash);
         Assert.Equal("300", Text("RewardText"));
@@ -101,7 +101,7 @@ public class RaceTests : Clean
     }
 
     [Fact]
-    public void WinningPays1000AndNextLeadsToTheNextTrackAfterTheFifthTheFirst()
+    public void WinningPays1000AndNextLeadsToTheNextTrackAfterTheFifthTheFirstWhereSixthPaysNothing()
     {
         PlayerPrefs.SetInt("Path", 4);
         CostsManager.UnLockVehicle("Car3");
@@ -116,5 +116,8 @@ public class RaceTests : Clean
         Do("trigger FinishLine Player", "click NextButton");
         Assert.Equal(1, PlayerPrefs.GetInt("Path"));
         Assert.Equal("_Scene02", Scene);
+        Do("wait 0.1", "trigger FinishLine AI1", "trigger FinishLine AI2", "trigger FinishLine AI3", "trigger FinishLine AI4", "trigger FinishLine AI5", "trigger FinishLine Player");
+        Assert.Equal(2000, Cash);
+        Assert.Equal("0", Text("RewardText"));
     }
 }
