@@ -42,10 +42,9 @@ public class GameManager : MonoBehaviour
     {
         // Scaled delta time, so the timer stops whenever timeScale is 0.
         Timer += Time.deltaTime;
-        // For example, Timer 125.7 gives minutes 2 and seconds 5.7, shown as "02:06" because "00"
-        // rounds rather than truncates.
+        // For example, Timer 125.7 gives minutes 2 and seconds 5, shown as "02:05".
         float minutes = Mathf.Floor(Timer / 60);
-        float seconds = Timer % 60;
+        float seconds = Mathf.Floor(Timer % 60);
         TextTimer.text = minutes.ToString("00") + ":" + seconds.ToString("00");
     }
 

@@ -20,11 +20,10 @@ public class Store : MonoBehaviour {
         }
 
         float Delay2 = 0.0F;
-        // This loop runs over anims, not anims2, queuing a scale to full size on the same items
-        // with the same delays.
-        for (int i = 0; i < anims.Length; i++)
+        // The second group scales to full size with the same delays.
+        for (int i = 0; i < anims2.Length; i++)
         {
-            iTween.ScaleTo(anims[i], iTween.Hash("x", 1, "y", 1, "time", 0.5, "delay", Delay2, "easeType", iTween.EaseType.easeInCirc));
+            iTween.ScaleTo(anims2[i], iTween.Hash("x", 1, "y", 1, "time", 0.5, "delay", Delay2, "easeType", iTween.EaseType.easeInCirc));
             Delay2 += 0.15f;
         }
 

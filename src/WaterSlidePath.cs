@@ -33,7 +33,7 @@ public class WaterSlidePath : MonoBehaviour {
         offset =Time.deltaTime *AnimationSpeed + offset;
         if (DirectionTo == AnimDirection.Up)
         {
-            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, offset);
+            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset.x, offset);
 
             // Wrapping at plus or minus 10 keeps the value small. The jump back to 0 is a whole
             // number of tiles, so a repeating texture looks the same.
@@ -45,7 +45,7 @@ public class WaterSlidePath : MonoBehaviour {
         }
         else if (DirectionTo == AnimDirection.Down)
         {
-            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(GetComponent<Renderer>().material.mainTextureOffset.x, -offset);
+            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset.x, -offset);
 
             if (offset >= 10 || offset <= -10)
             {
@@ -54,7 +54,7 @@ public class WaterSlidePath : MonoBehaviour {
         }
         else if (DirectionTo == AnimDirection.Right)
         {
-            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(offset, GetComponent<Renderer>().material.mainTextureOffset.y);
+            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(offset, GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset.y);
 
             if (offset >= 10 || offset <= -10)
             {
@@ -63,7 +63,7 @@ public class WaterSlidePath : MonoBehaviour {
         }
         else if (DirectionTo == AnimDirection.Left)
         {
-            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(-offset, GetComponent<Renderer>().material.mainTextureOffset.y);
+            GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset = new Vector2(-offset, GetComponent<Renderer>().materials[MaterialIndexValue].mainTextureOffset.y);
 
             if (offset >= 10 || offset <= -10)
             {
