@@ -127,7 +127,7 @@ public class CompleteTrigger : MonoBehaviour {
         switch (AiCount)
         {
             case (1):
-                string TempName = GetRandomNameInAyyay();
+                string TempName = GetRandomNameInArray();
                 NameSlot[0].GetComponent<Text>().text = TempName + "";
                 PositionSlot[0].GetComponent<Text>().text = AiCount + "";
                 BestTimeSlot[0].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
@@ -135,7 +135,7 @@ public class CompleteTrigger : MonoBehaviour {
                 break;
 
             case (2):
-                string TempName2 = GetRandomNameInAyyay();
+                string TempName2 = GetRandomNameInArray();
                 NameSlot[1].GetComponent<Text>().text = TempName2 + "";
                 PositionSlot[1].GetComponent<Text>().text = AiCount + "";
                 BestTimeSlot[1].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
@@ -143,7 +143,7 @@ public class CompleteTrigger : MonoBehaviour {
                 break;
 
             case (3):
-                string TempName3 = GetRandomNameInAyyay();
+                string TempName3 = GetRandomNameInArray();
                 NameSlot[2].GetComponent<Text>().text = TempName3 + "";
                 PositionSlot[2].GetComponent<Text>().text = AiCount + "";
                 BestTimeSlot[2].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
@@ -151,7 +151,7 @@ public class CompleteTrigger : MonoBehaviour {
                 break;
 
             case (4):
-                string TempName4 = GetRandomNameInAyyay();
+                string TempName4 = GetRandomNameInArray();
                 NameSlot[3].GetComponent<Text>().text = TempName4 + "";
                 PositionSlot[3].GetComponent<Text>().text = AiCount + "";
                 BestTimeSlot[3].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
@@ -159,7 +159,7 @@ public class CompleteTrigger : MonoBehaviour {
                 break;
 
             case (5):
-                string TempName5 = GetRandomNameInAyyay();
+                string TempName5 = GetRandomNameInArray();
                 NameSlot[4].GetComponent<Text>().text = TempName5 + "";
                 PositionSlot[4].GetComponent<Text>().text = AiCount + "";
                 BestTimeSlot[4].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
@@ -172,7 +172,7 @@ public class CompleteTrigger : MonoBehaviour {
     /// Range with int arguments excludes the upper bound, so every index is valid. Each pick is
     /// independent, so two AI can show the same name.
     /// </summary>
-    public string GetRandomNameInAyyay()
+    public string GetRandomNameInArray()
     {
 
         return Names[Random.Range(0, Names.Length)];
