@@ -44,7 +44,7 @@ public class CompleteTrigger : MonoBehaviour {
                 case (0):
                     NameSlot[0].GetComponent<Text>().text="You";
                     PositionSlot[0].GetComponent<Text>().text = "1";
-                    BestTimeSlot[0].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                    BestTimeSlot[0].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                     NameSlot[0].GetComponent<Text>().color=C;
                     PositionSlot[0].GetComponent<Text>().color = C;
                     BestTimeSlot[0].GetComponent<Text>().color = C;
@@ -64,7 +64,7 @@ public class CompleteTrigger : MonoBehaviour {
                     
                     NameSlot[1].GetComponent<Text>().text = "You";
                     PositionSlot[1].GetComponent<Text>().text = "2";
-                    BestTimeSlot[1].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                    BestTimeSlot[1].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                     RewardCashAmount = 600;
                     NameSlot[1].GetComponent<Text>().color=C;
                     PositionSlot[1].GetComponent<Text>().color = C;
@@ -77,7 +77,7 @@ public class CompleteTrigger : MonoBehaviour {
                     
                     NameSlot[2].GetComponent<Text>().text = "You";
                     PositionSlot[2].GetComponent<Text>().text = "3";
-                    BestTimeSlot[2].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                    BestTimeSlot[2].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                     RewardCashAmount = 300;
                     NameSlot[2].GetComponent<Text>().color=C;
                     PositionSlot[2].GetComponent<Text>().color = C;
@@ -89,7 +89,7 @@ public class CompleteTrigger : MonoBehaviour {
                     
                     NameSlot[3].GetComponent<Text>().text = "You";
                     PositionSlot[3].GetComponent<Text>().text = "4";
-                    BestTimeSlot[3].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                    BestTimeSlot[3].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                     RewardCashAmount = 200;
                     NameSlot[3].GetComponent<Text>().color=C;
                     PositionSlot[3].GetComponent<Text>().color = C;
@@ -101,7 +101,7 @@ public class CompleteTrigger : MonoBehaviour {
                     
                     NameSlot[4].GetComponent<Text>().text = "You";
                     PositionSlot[4].GetComponent<Text>().text = "5";
-                    BestTimeSlot[4].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                    BestTimeSlot[4].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                     RewardCashAmount = 100;
                     AiCount++;
                     NameSlot[4].GetComponent<Text>().color=C;
@@ -111,10 +111,8 @@ public class CompleteTrigger : MonoBehaviour {
                     break;
             }
             LevelCompletePage.SetActive(true);
-            float delayvalue = 0;
             // Scales the page to x 1, y 1 over half a second with no delay.
-            iTween.ScaleTo(LevelCompletePage, iTween.Hash("x",1,"y",1, "time", .5, "delay", delayvalue, "easeType", iTween.EaseType.easeInOutExpo));
-            delayvalue += .16f;
+            iTween.ScaleTo(LevelCompletePage, iTween.Hash("x",1,"y",1, "time", .5, "delay", 0, "easeType", iTween.EaseType.easeInOutExpo));
         }
     }
 
@@ -127,42 +125,37 @@ public class CompleteTrigger : MonoBehaviour {
         switch (AiCount)
         {
             case (1):
-                string TempName = GetRandomNameInArray();
-                NameSlot[0].GetComponent<Text>().text = TempName + "";
+                NameSlot[0].GetComponent<Text>().text = GetRandomNameInArray();
                 PositionSlot[0].GetComponent<Text>().text = AiCount + "";
-                BestTimeSlot[0].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                BestTimeSlot[0].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                 ColObj.gameObject.GetComponent<RCC_AICarController>().enabled = false;
                 break;
 
             case (2):
-                string TempName2 = GetRandomNameInArray();
-                NameSlot[1].GetComponent<Text>().text = TempName2 + "";
+                NameSlot[1].GetComponent<Text>().text = GetRandomNameInArray();
                 PositionSlot[1].GetComponent<Text>().text = AiCount + "";
-                BestTimeSlot[1].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                BestTimeSlot[1].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                 ColObj.gameObject.GetComponent<RCC_AICarController>().enabled = false;
                 break;
 
             case (3):
-                string TempName3 = GetRandomNameInArray();
-                NameSlot[2].GetComponent<Text>().text = TempName3 + "";
+                NameSlot[2].GetComponent<Text>().text = GetRandomNameInArray();
                 PositionSlot[2].GetComponent<Text>().text = AiCount + "";
-                BestTimeSlot[2].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                BestTimeSlot[2].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                 ColObj.gameObject.GetComponent<RCC_AICarController>().enabled = false;
                 break;
 
             case (4):
-                string TempName4 = GetRandomNameInArray();
-                NameSlot[3].GetComponent<Text>().text = TempName4 + "";
+                NameSlot[3].GetComponent<Text>().text = GetRandomNameInArray();
                 PositionSlot[3].GetComponent<Text>().text = AiCount + "";
-                BestTimeSlot[3].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                BestTimeSlot[3].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                 ColObj.gameObject.GetComponent<RCC_AICarController>().enabled = false;
                 break;
 
             case (5):
-                string TempName5 = GetRandomNameInArray();
-                NameSlot[4].GetComponent<Text>().text = TempName5 + "";
+                NameSlot[4].GetComponent<Text>().text = GetRandomNameInArray();
                 PositionSlot[4].GetComponent<Text>().text = AiCount + "";
-                BestTimeSlot[4].GetComponent<Text>().text = GameManager.instance.TextTimer.text + "";
+                BestTimeSlot[4].GetComponent<Text>().text = GameManager.instance.TextTimer.text;
                 ColObj.gameObject.GetComponent<RCC_AICarController>().enabled = false;
                 break;
         }

@@ -26,7 +26,7 @@ public class CostsManager : MonoBehaviour {
     public static event CoinHastoUpdate _CoinHastoUpdate;    
     //getting avaliabe amount of cash credeted
     public static int GetAvaliableCash(){
-		return PlayerPrefs.GetInt ("SlidingCarsAvaliableCash", 0);;
+		return PlayerPrefs.GetInt ("SlidingCarsAvaliableCash", 0);
 	}
     //Add cash to current avaliable amount
 	public static void AddCash(int TempCash){
@@ -52,7 +52,6 @@ public class CostsManager : MonoBehaviour {
 	// Getting unlockcount of a vehicle
 	public static int GetVideoCount(string VehName){
 		int count=-1;
-		string[] Availableunlocks = GetVlocks ();
 		// The first call seeds the stored counts from VideoCounts. After that the stored values,
 		// as lowered by DecVideoCount, take precedence.
 		if (!PlayerPrefs.HasKey ("VideoUnlockers")) {

@@ -55,24 +55,19 @@ public class GameManager : MonoBehaviour
         switch(CarSelect.instance.selectcarEnumRef)
         {
             case SelectCarEnum.Car1:
-            GameObject car = Instantiate(Car1, PositionToInst.transform.position, PositionToInst.transform.rotation);
-            RCC_Camera.obj.SetPlayerCar(car);
+            RCC_Camera.obj.SetPlayerCar(Instantiate(Car1, PositionToInst.transform.position, PositionToInst.transform.rotation));
             break;
             case SelectCarEnum.Car2:
-            GameObject car2 = Instantiate(Car2, PositionToInst.transform.position, PositionToInst.transform.rotation);
-            RCC_Camera.obj.SetPlayerCar(car2);
+            RCC_Camera.obj.SetPlayerCar(Instantiate(Car2, PositionToInst.transform.position, PositionToInst.transform.rotation));
             break;
             case SelectCarEnum.Car3:
-            GameObject car3 = Instantiate(Car3, PositionToInst.transform.position, PositionToInst.transform.rotation);
-            RCC_Camera.obj.SetPlayerCar(car3);
+            RCC_Camera.obj.SetPlayerCar(Instantiate(Car3, PositionToInst.transform.position, PositionToInst.transform.rotation));
             break;
             case SelectCarEnum.Car4:
-            GameObject car4 = Instantiate(Car4, PositionToInst.transform.position, PositionToInst.transform.rotation);
-            RCC_Camera.obj.SetPlayerCar(car4);
+            RCC_Camera.obj.SetPlayerCar(Instantiate(Car4, PositionToInst.transform.position, PositionToInst.transform.rotation));
             break;
             case SelectCarEnum.Car5:
-            GameObject car5 = Instantiate(Car5, PositionToInst.transform.position, PositionToInst.transform.rotation);
-            RCC_Camera.obj.SetPlayerCar(car5);
+            RCC_Camera.obj.SetPlayerCar(Instantiate(Car5, PositionToInst.transform.position, PositionToInst.transform.rotation));
             break;        
         }
     }

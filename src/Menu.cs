@@ -420,9 +420,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public void DailyBonusCheck()
     {
-        double checkTimer = DailyBonus.GetTimer();
-
-        if (checkTimer >= 24)
+        if (DailyBonus.GetTimer() >= 24)
         {
             DailyBonusObj.SetActive(true);
         }
