@@ -69,14 +69,14 @@ public static class Program
             case "key" when words.Length == 2 && Enum.TryParse<KeyCode>(words[1], true, out var key):
                 Engine.Press(key);
                 break;
-            case "trigger" when words.Length == 3 && Find(words[1]) != null:
+            case "trigger" when words.Length == 3 && Find(words[1]) is GameObject trigger:
                 var car = Engine.Objects.FirstOrDefault(o => o.activeInHierarchy && (o.name == words[2] || o.tag == words[2]));
                 if (car == null)
                 {
                     Console.WriteLine("no active car " + words[2]);
                     return;
                 }
-                Find(words[1]).SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
+                trigger.SendMessage("OnTriggerEnter", car.GetComponent<Collider>());
                 break;
             case "wait" when words.Length == 2 && float.TryParse(words[1], out var seconds):
                 for (int i = 0; i < Math.Round(seconds / FrameLength); i++)
